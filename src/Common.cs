@@ -1,0 +1,48 @@
+using UnityEngine;
+
+public class Common : MonoBehaviour {
+	public Vector3 originPos;
+	public float offset;	
+	
+	static Common _instance;
+	public static Common Instance{
+		get{
+			return _instance;
+		}
+	}	
+
+	protected Common(){
+	}
+
+	/// <summary>
+	/// A later copy destroys itself, so the first Common keeps its grid values across scenes.
+	/// </summary>
+	private void Awake(){
+		if (FindObjectsOfType (typeof(Common)).Length > 1) {
+			Destroy(gameObject);
+			return;
+		}
+		_instance = this;	
+		DontDestroyOnLoad (gameObject);	
+
+		// Must match EditLevel's origin and offset, or cell indices won't line up with placed
+		// objects.
+		originPos = new Vector3(-5f, -3.4f, 0f);
+		offset = 1.68f;		
+	}
+
+
+	public int GetXFromPosition(float X_Position){
+		int X_Index;
+		// For example, x = -1.0 gives (-1.0 + 5) / 1.68 = 2.38, which rounds up to 3.
+		X_Index = Mathf.CeilToInt ((X_Position - originPos.x) / offset);
+		return X_Index;
+	}
+
+	public int GetYFromPosition(float Y_Position){
+		int Y_Index;
+		Y_Index = Mathf.CeilToInt ((Y_Position - originPos.y) / offset);
+		return Y_Index;
+	}
+	
+}
