@@ -93,7 +93,7 @@ public class LevelSelector : MonoBehaviour {
 		if (levelIndex + 9 * currentPage + 1 <= currentLevel) {
 			PlayerPrefs.SetInt("SelectLevel", levelIndex + 9 * currentPage + 1);
 			                   
-			Debug.Log ("level" + levelIndex + 9 * currentPage + 1);
+			Debug.Log ("level" + (levelIndex + 9 * currentPage + 1));
 			                   
             Application.LoadLevel("Game");
 

@@ -45,6 +45,14 @@ public class MenuTests : GameTest {
 	}
 
 	[Fact]
+	public void GotoLevelLogsTheLevelThatItLoads() {
+		PlayerPrefs.SetInt("Level", 12);
+		Run("click HomeManager.ShowLevelSelector", "click LevelSelector.NextPage", "click LevelSelector.GotoLevel 2");
+		Assert.Contains("\nlevel12\n", Output.Replace("\r", ""));
+		Assert.Equal(12, Find<LevelManager>().currentLevel);
+	}
+
+	[Fact]
 	public void QuitDeleteConfirmationScoreSaveAndSounds() {
 		Assert.Contains("Saved Score: 100", Output);
 		Assert.Equal(100, PlayerPrefs.GetInt("Score"));
