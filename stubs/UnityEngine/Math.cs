@@ -21,8 +21,6 @@ namespace UnityEngine {
 		}
 
 		public static implicit operator Vector2(Vector3 v) => new Vector2(v.x, v.y);
-
-		public override string ToString() => "(" + x + ", " + y + ", " + z + ")";
 	}
 
 	public struct Vector2 {
