@@ -96,8 +96,15 @@ namespace UnityEngine {
 			return c;
 		}
 
+		/// <summary>As in Unity, a destroyed GameObject throws when its components are asked for.</summary>
 		public T GetComponent<T>() {
+			if (destroyed) throw new MissingReferenceException("The GameObject '" + name + "' has been destroyed but is still accessed.");
 			return components.OfType<T>().FirstOrDefault();
+		}
+	}
+
+	public class MissingReferenceException : Exception {
+		public MissingReferenceException(string message) : base(message) {
 		}
 	}
 
