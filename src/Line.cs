@@ -62,13 +62,14 @@ public class Line : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Destroys pieces but leaves both lists; ReleasePointData clears them.
+	/// Destroys pieces and empties pieceList, but leaves pointList; ReleasePointData clears it.
 	/// </summary>
 	public void ReleaseAllPiece(){	
 		foreach (GameObject p in pieceList){
 			p.GetComponent<LinePiece>().ReleasePiece();
 			Destroy(p);
 		}
+		pieceList.Clear ();
 	}
 
 	public void ReleasePointData(){
