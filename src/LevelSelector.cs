@@ -86,11 +86,11 @@ public class LevelSelector : MonoBehaviour {
 	
 	public void GotoLevel(int levelIndex){
 		AudioManager.Instance.PlaySound ("click");
-		loading.SetActive (true);
 		int currentLevel = PlayerPrefs.GetInt ("Level");
 		// levelIndex is the slot on the current page, so slot 2 on page 1 is level 12. Only
-		// unlocked levels are stored and loaded.
+		// unlocked levels show the loading panel and are stored and loaded.
 		if (levelIndex + 9 * currentPage + 1 <= currentLevel) {
+			loading.SetActive (true);
 			PlayerPrefs.SetInt("SelectLevel", levelIndex + 9 * currentPage + 1);
 			                   
 			Debug.Log ("level" + (levelIndex + 9 * currentPage + 1));

@@ -39,6 +39,7 @@ public class MenuTests : GameTest {
 		Run("click LevelSelector.GotoLevel 1");
 		Assert.NotNull(Find<HomeManager>());
 		Assert.Equal(0, PlayerPrefs.GetInt("SelectLevel"));
+		Assert.False(Find<HomeManager>().loading.activeSelf);
 		Run("click LevelSelector.GotoLevel 0");
 		Assert.Null(Find<HomeManager>());
 		Assert.Equal(1, Find<LevelManager>().currentLevel);
