@@ -19,10 +19,13 @@ public class AudioManager : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Each Awake overwrites the shared instance, so Instance returns the most recently awakened
-	/// manager.
+	/// A later copy destroys itself, so Instance stays the first manager across scenes.
 	/// </summary>
 	public void Awake(){
+		if (FindObjectsOfType (typeof(AudioManager)).Length > 1) {
+			Destroy(gameObject);
+			return;
+		}
 		m_Instance = this;
 		DontDestroyOnLoad (gameObject);
 	}
