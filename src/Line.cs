@@ -46,7 +46,8 @@ public class Line : MonoBehaviour {
 		}
 
 		for (int i=pieceList.Count-1; i>=indexPoint; i--) {
-			pieceList[i].GetComponent<LinePiece>().ReleasePiece();
+			if (pieceList[i] != null)
+				pieceList[i].GetComponent<LinePiece>().ReleasePiece();
 			pieceList.RemoveAt(i);
 		}
 	}
@@ -62,14 +63,15 @@ public class Line : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Destroys pieces and empties pieceList, but leaves pointList; ReleasePointData clears it.
+	/// Destroys pieces but leaves both lists, so the pieces stay in step with the points; a piece
+	/// already destroyed is skipped here and in RemovePieceAt. ReleasePointData clears both lists.
 	/// </summary>
 	public void ReleaseAllPiece(){	
 		foreach (GameObject p in pieceList){
+			if (p == null) continue;
 			p.GetComponent<LinePiece>().ReleasePiece();
 			Destroy(p);
 		}
-		pieceList.Clear ();
 	}
 
 	public void ReleasePointData(){

@@ -36,7 +36,9 @@ public class PlayTests : GameTest {
 		Assert.Equal(10, Dots);
 		Run("drag 4 2");
 		Assert.Equal(0, Dots);
-		Run("drag 2 1", "drag 3 1");
+		Run("drag 4 1", "drag 2 1");
+		Assert.Equal(0, Dots);
+		Run("drag 3 1");
 		Assert.Equal(5, Dots);
 		Run("release", "wait 3");
 		Assert.Equal("#..P.o#", Row(1));
