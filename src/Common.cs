@@ -33,16 +33,12 @@ public class Common : MonoBehaviour {
 
 
 	public int GetXFromPosition(float X_Position){
-		int X_Index;
 		// For example, x = -1.0 gives (-1.0 + 5) / 1.68 = 2.38, which rounds up to 3.
-		X_Index = Mathf.CeilToInt ((X_Position - originPos.x) / offset);
-		return X_Index;
+		return Mathf.CeilToInt ((X_Position - originPos.x) / offset);
 	}
 
 	public int GetYFromPosition(float Y_Position){
-		int Y_Index;
-		Y_Index = Mathf.CeilToInt ((Y_Position - originPos.y) / offset);
-		return Y_Index;
+		return Mathf.CeilToInt ((Y_Position - originPos.y) / offset);
 	}
 	
 }

@@ -31,8 +31,7 @@ public class Line : MonoBehaviour {
 	}
 
 	public bool CheckPointAlready(Transform _point){		
-		bool _isExsist = pointList.Contains (_point);
-		return _isExsist;
+		return pointList.Contains (_point);
 	}
 
 	/// <summary>

@@ -157,7 +157,6 @@ public class Pig : MonoBehaviour {
         bool collider = false;
         if (Physics2D.Raycast(transform.position, dir, Common.Instance.offset, obstacleMask)) {
             collider = true;
-            RaycastHit2D hit = Physics2D.Raycast(transform.position, dir, Common.Instance.offset, obstacleMask);
         }
  
         return collider;

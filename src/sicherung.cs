@@ -8,7 +8,6 @@ public class sicherung : MonoBehaviour
     // Update is called once per frame
     private void Update()
     {
-        int score = 100;
         //das game speichert den score und p
         PlayerPrefs.SetInt("Score", score);
         // Reads back the value just set, so this logs 100 every frame.
