@@ -35,7 +35,7 @@ public class LinePiece : MonoBehaviour {
 		
 		// A rateDraw of 0 draws nothing and avoids dividing by zero.
 		if (rateDraw != 0 ){
-			float rateOffset = Common.Instance.offset / (float)rateDraw;
+			float rateOffset = Common.Instance.offset / rateDraw;
 			// Each axis steps by +1, -1 or 0 depending on where the end lies.
 			float distX = (startPoint.X_INDEX < endPoint.X_INDEX) ? 1f : -1f;
 			float distY = (startPoint.Y_INDEX < endPoint.Y_INDEX) ? 1f : -1f;
